@@ -834,11 +834,10 @@ public class GameController : MonoBehaviour
         }
         else if (modeSec == "Drift")
         {
-            // Subtracts the previous amount from the drift score to pay only what was earned since
-            // the last pause.
-            eklenenDriftPara = driftPara - eklenenDriftPara;
-
-            ObscuredPrefs.SetFloat("ToplamPara", ObscuredPrefs.GetFloat("ToplamPara") + 2 * eklenenDriftPara);
+            // Pays only what was earned since the last pause. eklenenDriftPara is the score already
+            // paid for.
+            ObscuredPrefs.SetFloat("ToplamPara", ObscuredPrefs.GetFloat("ToplamPara") + 2 * (driftPara - eklenenDriftPara));
+            eklenenDriftPara = driftPara;
         }
 
         pauseMenu.SetActive(true);
