@@ -57,7 +57,6 @@ namespace UnityEngine
 
         public static Color red => new Color(1, 0, 0);
         public static Color green => new Color(0, 1, 0);
-        public override string ToString() => $"({r:0.##}, {g:0.##}, {b:0.##})";
     }
 
     public static class Mathf
@@ -77,7 +76,6 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float deltaTime;
         internal static double zaman;
-        public static float time => (float)zaman;
     }
 
     public class WaitForSeconds
@@ -112,7 +110,7 @@ namespace UnityEngine
             kopya.transform.parent = null;
             kopya.transform.position = position;
             kopya.transform.rotation = rotation;
-            PlayerLoop.Uyandir(new List<GameObject> { kopya });
+            PlayerLoop.Uyandir(new[] { kopya });
             return original is GameObject ? (T)(Object)kopya : (T)(Object)kopya.components[kaynak.components.IndexOf((Component)(Object)original)];
         }
     }
@@ -230,15 +228,13 @@ namespace UnityEngine
     {
     }
 
-    // No sound device here: a clip played is only named.
     public class AudioSource : Behaviour
     {
         public float volume = 1;
-        public AudioClip lastPlayed;
 
+        // No sound device here.
         public void PlayOneShot(AudioClip clip)
         {
-            lastPlayed = clip;
         }
     }
 
@@ -275,7 +271,7 @@ namespace UnityEngine
         static List<MonoBehaviour> Davranislar(IEnumerable<GameObject> objeler) =>
             objeler.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
-        internal static void Uyandir(List<GameObject> objeler)
+        internal static void Uyandir(IEnumerable<GameObject> objeler)
         {
             foreach (MonoBehaviour b in Davranislar(objeler).Where(b => !b.uyandi))
             {
@@ -300,8 +296,8 @@ namespace UnityEngine
         {
             Time.deltaTime = dt * Time.timeScale;
             Time.zaman += Time.deltaTime;
-            Uyandir(scene.ToList());
-            List<MonoBehaviour> davranislar = Davranislar(scene.ToList()).Where(b => b.enabled).ToList();
+            Uyandir(scene);
+            List<MonoBehaviour> davranislar = Davranislar(scene).Where(b => b.enabled).ToList();
             foreach (MonoBehaviour b in davranislar.Where(b => !b.basladi))
             {
                 b.basladi = true;
@@ -329,7 +325,7 @@ namespace UnityEngine
                 rutinler.Clear();
                 Application.loadedLevel = index;
                 scenes[index]();
-                Uyandir(scene.ToList());
+                Uyandir(scene);
             }
         }
     }
