@@ -149,7 +149,7 @@ public static class Program
 
     static float Sayi(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
-    static GameObject Araba() => GameObject.FindGameObjectWithTag("Player");
+    static GameObject Oyuncu() => GameObject.FindGameObjectWithTag("Player");
 
     /// <summary>
     /// Runs one typed command and returns what the screen and the game then show.
@@ -190,21 +190,21 @@ public static class Program
                     PlayerLoop.EndOfFrame();
                     break;
                 case "drive":
-                    Araba().GetComponent<Rigidbody>().velocity = new Vector3(Sayi(p[1]), 0, Sayi(p[2]));
+                    Oyuncu().GetComponent<Rigidbody>().velocity = new Vector3(Sayi(p[1]), 0, Sayi(p[2]));
                     PlayerLoop.Frame(kare);
                     break;
                 case "roll":
-                    Transform t = Araba().transform;
+                    Transform t = Oyuncu().transform;
                     t.rotation = Quaternion.Euler(0, t.rotation.eulerAngles.y, Sayi(p[1]));
                     break;
                 case "enter":
                 case "leave":
                     // What the physics engine would send as the car's collider enters or leaves a trigger.
-                    GameObject.Find("ParkHedef" + int.Parse(p[1])).SendMessage(p[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", Araba().GetComponent<Collider>());
+                    GameObject.Find("ParkHedef" + int.Parse(p[1])).SendMessage(p[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", Oyuncu().GetComponent<Collider>());
                     PlayerLoop.Frame(kare);
                     break;
                 case "finish":
-                    GameObject.Find("CareerFinishNokta").SendMessage("OnTriggerEnter", Araba().GetComponent<Collider>());
+                    GameObject.Find("CareerFinishNokta").SendMessage("OnTriggerEnter", Oyuncu().GetComponent<Collider>());
                     PlayerLoop.Frame(kare);
                     break;
                 default:
@@ -238,7 +238,7 @@ public static class Program
                 goster.Add(g.name);
             }
         }
-        GameObject araba = Araba();
+        GameObject araba = Oyuncu();
         RCCCarControllerV2 rcc = araba.GetComponent<RCCCarControllerV2>();
         RCCCamManager kamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RCCCamManager>();
         GameObject ok = GameObject.Find("YolGosterici");
