@@ -71,8 +71,7 @@ public class GameController : MonoBehaviour
     float parkKalanTimer = 20;
     public GameObject[] parkingYesil;
     /// <summary>
-    /// Sized 25, so parkingLevel must stay in 0..24. ParkingNext adds 1 with no upper check, which
-    /// can index past the end.
+    /// Sized 25, so parkingLevel must stay in 0..24. ParkingNext goes no further than 24.
     /// </summary>
     int[] parkingYildizSayisi = new int[25];
     /// <summary>
@@ -531,8 +530,12 @@ public class GameController : MonoBehaviour
 
     public void CareerNext()
     {
-        MenuController.careerLevel += 1;
-        // Reloads the same scene. Awake then reads the incremented static careerLevel.
+        // After the last level, next plays that level again.
+        if (MenuController.careerLevel < careerYildizSayisi.Length - 1)
+        {
+            MenuController.careerLevel += 1;
+        }
+        // Reloads the same scene. Awake then reads the static careerLevel.
         Application.LoadLevel(Application.loadedLevel);
     }
 
@@ -747,7 +750,10 @@ public class GameController : MonoBehaviour
 
     public void ParkingNext()
     {
-        MenuController.parkingLevel += 1;
+        if (MenuController.parkingLevel < parkingYildizSayisi.Length - 1)
+        {
+            MenuController.parkingLevel += 1;
+        }
         Application.LoadLevel(Application.loadedLevel);
     }
 
@@ -887,7 +893,11 @@ public class GameController : MonoBehaviour
         {
             ses = 0;
         }
-        SesAyari();
+        // As in Start, SesAyari needs the optional music object.
+        if (gameSound != null)
+        {
+            SesAyari();
+        }
 
         ObscuredPrefs.SetInt("Ses", ses);
     }

@@ -121,6 +121,10 @@ public class GameTests
 
         Run("wait 9", "finish", "finish");
         FinishMenuPays("careerMenu", "careerTimeKalan", "careerKazanilanPara", 22, "Career", 3);
+
+        // There is no level after the last: next plays it again.
+        Run("mode Career 0 24", "wait 3", "finish", "press CareerNext", "wait 0.1");
+        Assert.True(Acik("Level24"));
     }
 
     [Fact]
@@ -135,6 +139,9 @@ public class GameTests
         Assert.Equal("19", Yazi("reklamGosterText"));
         Run("wait 2");
         FinishMenuPays("parkFinishMenu", "parkKalanZaman", "parkKazanilanPara", 17, "Parking", 2);
+
+        Run("mode Parking 0 24", "wait 2.5", "enter 0", "enter 1", "enter 2", "enter 3", "wait 2.1", "press ParkingNext", "wait 0.1");
+        Assert.True(Acik("Level24"));
     }
 
     [Fact]
