@@ -333,8 +333,8 @@ public class GameController : MonoBehaviour
 
         else if (modeSec == "Parking")
         {
-            // This checks the same menu twice. The timer stops once the finish menu opens.
-            if (GameObject.FindGameObjectWithTag("Player").GetComponent<CarControl>().oyunBaslar == true && !parkFinishMenu.activeSelf && !parkFinishMenu.activeSelf)
+            // The timer stops once the finish menu opens.
+            if (GameObject.FindGameObjectWithTag("Player").GetComponent<CarControl>().oyunBaslar == true && !parkFinishMenu.activeSelf)
             {
                 Parking();
             }
@@ -348,7 +348,7 @@ public class GameController : MonoBehaviour
         {
             // After the level ends, the timer text and the three green progress markers are
             // cleared every frame.
-            if (parkFinishMenu.activeSelf || parkFinishMenu.activeSelf)
+            if (parkFinishMenu.activeSelf)
             {
                 reklamGosterText.text = string.Empty;
                 parkingYesil[2].SetActive(false);
