@@ -80,7 +80,7 @@ public static class Program
         gc.cars = new[] { Araba("Car0"), Araba("Car1"), Araba("Car2") };
         gc.driftCars = new[] { Araba("DriftCar0"), Araba("DriftCar1") };
         gc.arabaUretmeNoktasi = Enumerable.Range(0, 8).Select(i => Obje("Spawn" + i).transform).ToArray();
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < gc.arabaUretmeNoktasi.Length; i++)
         {
             gc.arabaUretmeNoktasi[i].position = new Vector3(i * 40, 0, i % 2 * 40);
             gc.arabaUretmeNoktasi[i].rotation = Quaternion.Euler(0, i * 45, 0);
@@ -122,7 +122,7 @@ public static class Program
         // Each level root holds, at places of its own, the career start and finish, the parking spawn point and
         // the four parking targets. Only the active level's objects are found by name.
         gc.levelAc = new GameObject[25];
-        for (int i = 0; i < 25; i++)
+        for (int i = 0; i < gc.levelAc.Length; i++)
         {
             Transform level = Obje("Level" + i, null, false).transform;
             gc.levelAc[i] = level.gameObject;
